@@ -214,10 +214,18 @@ namespace PowerPoint
 	  }
 
 	  /// <summary>
-	  /// Finalizer cleanup, run by Dispose: unadvises every helper still attached and releases the
-	  /// connection point. It must not throw, so any exception is dropped.
+	  /// Runs the cleanup when the provider is collected without having been disposed.
 	  /// </summary>
-	  public void Finalize()
+	  ~EApplication_EventProvider()
+	  {
+		this.Cleanup();
+	  }
+
+	  /// <summary>
+	  /// Finalizer cleanup, run by the finalizer and by Dispose: unadvises every helper still attached
+	  /// and releases the connection point. It must not throw, so any exception is dropped.
+	  /// </summary>
+	  private void Cleanup()
 	  {
 		Monitor.Enter((object) this);
 		try

@@ -1048,7 +1048,7 @@ namespace PowerPoint
 	  /// </summary>
 	  public void Dispose()
 	  {
-		Finalize();
+		this.Cleanup();
 		GC.SuppressFinalize((object) this);
 	  }
 	}

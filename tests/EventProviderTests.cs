@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Runtime.InteropServices.ComTypes;
 using PowerPoint;
@@ -117,6 +118,21 @@ namespace Tests
 
 		((IDisposable) events).Dispose();
 		Assert.Equal(0, host.Connections);
+
+		HostApplication dropped = new HostApplication();
+		SubscribeAndDrop(dropped);
+		GC.Collect();
+		GC.WaitForPendingFinalizers();
+		Assert.Equal(0, dropped.Connections);
+	  }
+
+	  /// <summary>
+	  /// Adds a handler through a provider that is then left for the collector, never disposed.
+	  /// </summary>
+	  [MethodImpl(MethodImplOptions.NoInlining)]
+	  private static void SubscribeAndDrop(HostApplication host)
+	  {
+		Connect(host).PresentationSave += () => { };
 	  }
 
 	  [Fact]
