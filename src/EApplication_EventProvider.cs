@@ -33,11 +33,10 @@ namespace PowerPoint
 	  private void Init()
 	  {
 		System.Runtime.InteropServices.ComTypes.IConnectionPoint pCP = null;
-		// Interface id of the outgoing event interface that the sink helpers implement. It must
-		// match that interface, or FindConnectionPoint finds nothing.
-		Guid riid = new Guid(new byte[] { 194, 52, 73, 145, 145, 90, 207, 17, 135, 0, 0, 170, 0, 96, 38, 59 });
+		// Interface id of the outgoing event interface that the sink helpers implement.
+		Guid riid = typeof(EApplication).GUID;
 		m_ConnectionPointContainer.FindConnectionPoint(ref riid, out pCP);
-		this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) pCP;
+		this.m_ConnectionPoint = pCP;
 		this.m_aEventSinkHelpers = new ArrayList();
 	  }
 
