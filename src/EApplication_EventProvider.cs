@@ -105,8 +105,8 @@ namespace PowerPoint
 			  // This was the last helper. Releasing the connection point and clearing both fields
 			  // lets the next add run Init again.
 			  Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-			  this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) null;
-			  this.m_aEventSinkHelpers = (ArrayList) null;
+			  this.m_ConnectionPoint = null;
+			  this.m_aEventSinkHelpers = null;
 			  break;
 			}
 		  }
@@ -165,8 +165,8 @@ namespace PowerPoint
 			  if (count > 1)
 				break;
 			  Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-			  this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) null;
-			  this.m_aEventSinkHelpers = (ArrayList) null;
+			  this.m_ConnectionPoint = null;
+			  this.m_aEventSinkHelpers = null;
 			  break;
 			}
 		  }
@@ -222,8 +222,8 @@ namespace PowerPoint
 			  if (count > 1)
 				break;
 			  Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-			  this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) null;
-			  this.m_aEventSinkHelpers = (ArrayList) null;
+			  this.m_ConnectionPoint = null;
+			  this.m_aEventSinkHelpers = null;
 			  break;
 			}
 		  }
@@ -279,8 +279,8 @@ namespace PowerPoint
 			  if (count > 1)
 				break;
 			  Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-			  this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) null;
-			  this.m_aEventSinkHelpers = (ArrayList) null;
+			  this.m_ConnectionPoint = null;
+			  this.m_aEventSinkHelpers = null;
 			  break;
 			}
 		  }
@@ -336,8 +336,8 @@ namespace PowerPoint
 			  if (count > 1)
 				break;
 			  Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-			  this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) null;
-			  this.m_aEventSinkHelpers = (ArrayList) null;
+			  this.m_ConnectionPoint = null;
+			  this.m_aEventSinkHelpers = null;
 			  break;
 			}
 		  }
@@ -393,8 +393,8 @@ namespace PowerPoint
 			  if (count > 1)
 				break;
 			  Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-			  this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) null;
-			  this.m_aEventSinkHelpers = (ArrayList) null;
+			  this.m_ConnectionPoint = null;
+			  this.m_aEventSinkHelpers = null;
 			  break;
 			}
 		  }
@@ -450,8 +450,8 @@ namespace PowerPoint
 			  if (count > 1)
 				break;
 			  Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-			  this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) null;
-			  this.m_aEventSinkHelpers = (ArrayList) null;
+			  this.m_ConnectionPoint = null;
+			  this.m_aEventSinkHelpers = null;
 			  break;
 			}
 		  }
@@ -507,8 +507,8 @@ namespace PowerPoint
 			  if (count > 1)
 				break;
 			  Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-			  this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) null;
-			  this.m_aEventSinkHelpers = (ArrayList) null;
+			  this.m_ConnectionPoint = null;
+			  this.m_aEventSinkHelpers = null;
 			  break;
 			}
 		  }
@@ -564,8 +564,8 @@ namespace PowerPoint
 			  if (count > 1)
 				break;
 			  Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-			  this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) null;
-			  this.m_aEventSinkHelpers = (ArrayList) null;
+			  this.m_ConnectionPoint = null;
+			  this.m_aEventSinkHelpers = null;
 			  break;
 			}
 		  }
@@ -621,8 +621,8 @@ namespace PowerPoint
 			  if (count > 1)
 				break;
 			  Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-			  this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) null;
-			  this.m_aEventSinkHelpers = (ArrayList) null;
+			  this.m_ConnectionPoint = null;
+			  this.m_aEventSinkHelpers = null;
 			  break;
 			}
 		  }
@@ -678,8 +678,8 @@ namespace PowerPoint
 			  if (count > 1)
 				break;
 			  Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-			  this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) null;
-			  this.m_aEventSinkHelpers = (ArrayList) null;
+			  this.m_ConnectionPoint = null;
+			  this.m_aEventSinkHelpers = null;
 			  break;
 			}
 		  }
@@ -735,8 +735,8 @@ namespace PowerPoint
 			  if (count > 1)
 				break;
 			  Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-			  this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) null;
-			  this.m_aEventSinkHelpers = (ArrayList) null;
+			  this.m_ConnectionPoint = null;
+			  this.m_aEventSinkHelpers = null;
 			  break;
 			}
 		  }
@@ -792,8 +792,8 @@ namespace PowerPoint
 			  if (count > 1)
 				break;
 			  Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-			  this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) null;
-			  this.m_aEventSinkHelpers = (ArrayList) null;
+			  this.m_ConnectionPoint = null;
+			  this.m_aEventSinkHelpers = null;
 			  break;
 			}
 		  }
@@ -849,8 +849,8 @@ namespace PowerPoint
 			  if (count > 1)
 				break;
 			  Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-			  this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) null;
-			  this.m_aEventSinkHelpers = (ArrayList) null;
+			  this.m_ConnectionPoint = null;
+			  this.m_aEventSinkHelpers = null;
 			  break;
 			}
 		  }
@@ -906,8 +906,8 @@ namespace PowerPoint
 			  if (count > 1)
 				break;
 			  Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-			  this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) null;
-			  this.m_aEventSinkHelpers = (ArrayList) null;
+			  this.m_ConnectionPoint = null;
+			  this.m_aEventSinkHelpers = null;
 			  break;
 			}
 		  }
@@ -963,8 +963,8 @@ namespace PowerPoint
 			  if (count > 1)
 				break;
 			  Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-			  this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) null;
-			  this.m_aEventSinkHelpers = (ArrayList) null;
+			  this.m_ConnectionPoint = null;
+			  this.m_aEventSinkHelpers = null;
 			  break;
 			}
 		  }
@@ -1020,8 +1020,8 @@ namespace PowerPoint
 			  if (count > 1)
 				break;
 			  Marshal.ReleaseComObject((object) this.m_ConnectionPoint);
-			  this.m_ConnectionPoint = (System.Runtime.InteropServices.ComTypes.IConnectionPoint) null;
-			  this.m_aEventSinkHelpers = (ArrayList) null;
+			  this.m_ConnectionPoint = null;
+			  this.m_aEventSinkHelpers = null;
 			  break;
 			}
 		  }

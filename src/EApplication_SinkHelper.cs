@@ -40,23 +40,23 @@ namespace PowerPoint
 	  internal EApplication_SinkHelper()
 	  {
 		this.m_dwCookie = 0;
-		this.m_WindowSelectionChangeDelegate = (EApplication_WindowSelectionChangeEventHandler) null;
-		this.m_WindowBeforeRightClickDelegate = (EApplication_WindowBeforeRightClickEventHandler) null;
-		this.m_WindowBeforeDoubleClickDelegate = (EApplication_WindowBeforeDoubleClickEventHandler) null;
-		this.m_PresentationCloseDelegate = (EApplication_PresentationCloseEventHandler) null;
-		this.m_PresentationSaveDelegate = (EApplication_PresentationSaveEventHandler) null;
-		this.m_PresentationOpenDelegate = (EApplication_PresentationOpenEventHandler) null;
-		this.m_NewPresentationDelegate = (EApplication_NewPresentationEventHandler) null;
-		this.m_PresentationNewSlideDelegate = (EApplication_PresentationNewSlideEventHandler) null;
-		this.m_WindowActivateDelegate = (EApplication_WindowActivateEventHandler) null;
-		this.m_WindowDeactivateDelegate = (EApplication_WindowDeactivateEventHandler) null;
-		this.m_SlideShowBeginDelegate = (EApplication_SlideShowBeginEventHandler) null;
-		this.m_SlideShowNextBuildDelegate = (EApplication_SlideShowNextBuildEventHandler) null;
-		this.m_SlideShowNextSlideDelegate = (EApplication_SlideShowNextSlideEventHandler) null;
-		this.m_SlideShowEndDelegate = (EApplication_SlideShowEndEventHandler) null;
-		this.m_PresentationPrintDelegate = (EApplication_PresentationPrintEventHandler) null;
-		this.m_AfterNewPresentationDelegate = (EApplication_AfterNewPresentationEventHandler) null;
-		this.m_AfterPresentationOpenDelegate = (EApplication_AfterPresentationOpenEventHandler) null;
+		this.m_WindowSelectionChangeDelegate = null;
+		this.m_WindowBeforeRightClickDelegate = null;
+		this.m_WindowBeforeDoubleClickDelegate = null;
+		this.m_PresentationCloseDelegate = null;
+		this.m_PresentationSaveDelegate = null;
+		this.m_PresentationOpenDelegate = null;
+		this.m_NewPresentationDelegate = null;
+		this.m_PresentationNewSlideDelegate = null;
+		this.m_WindowActivateDelegate = null;
+		this.m_WindowDeactivateDelegate = null;
+		this.m_SlideShowBeginDelegate = null;
+		this.m_SlideShowNextBuildDelegate = null;
+		this.m_SlideShowNextSlideDelegate = null;
+		this.m_SlideShowEndDelegate = null;
+		this.m_PresentationPrintDelegate = null;
+		this.m_AfterNewPresentationDelegate = null;
+		this.m_AfterPresentationOpenDelegate = null;
 	  }
 
 	  /// <summary>

@@ -55,7 +55,7 @@ namespace Stubs
 	  {
 		if (riid != typeof(EApplication).GUID)
 		  throw new COMException("No connection point for this interface.", CONNECT_E_NOCONNECTION);
-		ppCP = (IConnectionPoint) this;
+		ppCP = this;
 	  }
 
 	  /// <summary>
