@@ -15,7 +15,7 @@ namespace Example
 		HostApplication host = new HostApplication();
 		// What .NET does for a COM object: create the provider named by the event interface.
 		ComEventInterfaceAttribute attribute = (ComEventInterfaceAttribute) Attribute.GetCustomAttribute(typeof(EApplication_Event), typeof(ComEventInterfaceAttribute));
-		EApplication_Event events = (EApplication_Event) Activator.CreateInstance(attribute.EventProvider, (object) host);
+		EApplication_Event events = (EApplication_Event) Activator.CreateInstance(attribute.EventProvider, host);
 
 		EApplication_PresentationOpenEventHandler onOpen = () => Console.WriteLine("PresentationOpen reached its handler");
 		events.PresentationOpen += onOpen;
